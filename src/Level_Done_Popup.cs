@@ -86,7 +86,7 @@ public class Level_Done_Popup : MonoBehaviour
         elnerex.click();
         // Restores the level's starting values from the Retry_Manager snapshot. The copies come
         // after Reset so they are the values left in place.
-        GameManager.Reset();
+        GameManagerReset.ResetGameManager();
         GameManager.Instance.level_no = Retry_Manager.Instance.level_no;
         GameManager.Instance._available_customers = Retry_Manager.Instance._available_customers;
         GameManager.Instance._done_deal_customers_count = Retry_Manager.Instance._done_deal_customers_count;

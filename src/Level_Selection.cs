@@ -87,7 +87,7 @@ public class Level_Selection : MonoBehaviour
     {
         ralsanix.elnerex.click();
         // Reset happens before the level settings are copied in, so none are overwritten.
-        GameManager.Reset();
+        GameManagerReset.ResetGameManager();
         print("Level " + lvl + " : " + Preferences.GetLevelRating(lvl)); 
 
         
