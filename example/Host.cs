@@ -46,12 +46,19 @@ public static class Host
         else EngineHost.Output.WriteLine("? " + line);
     }
 
-    /// <summary>The first active object of that name; "a/b" is an object b anywhere under a.</summary>
-    public static GameObject Find(string path)
+    /// <summary>The first active object of that name (copies' "(Clone)" aside) that passes the test;
+    /// "a/b" is an object b anywhere under a.</summary>
+    public static GameObject Find(string path, Func<GameObject, bool> test = null)
     {
         IEnumerable<GameObject> found = EngineHost.Roots;
-        foreach (string name in path.Split('/'))
-            found = found.SelectMany(Tree).Where(g => g.name == name).Take(1).ToList();
+        string[] names = path.Split('/');
+        for (int i = 0; i < names.Length; i++)
+        {
+            string name = names[i];
+            bool last = i == names.Length - 1;
+            found = found.SelectMany(Tree).Where(g => g.name == name || g.name.Replace("(Clone)", "") == name)
+                .Where(g => !last || test == null || test(g)).Take(1).ToList();
+        }
         return found.FirstOrDefault();
     }
 
@@ -82,10 +89,10 @@ public static class Host
 
     static void Drag(string name, string targetName)
     {
-        GameObject go = Find(name), target = Find(targetName);
+        GameObject go = Find(name, g => g.GetComponent<BoxCollider>() is BoxCollider box && box.enabled) ?? Find(name);
+        GameObject target = Find(targetName);
         if (go == null || target == null) { EngineHost.Output.WriteLine("no " + (go == null ? name : targetName)); return; }
-        BoxCollider box = go.GetComponent<BoxCollider>();
-        if (box == null || !box.enabled) { EngineHost.Output.WriteLine(name + " can't be picked up"); return; }
+        if (!(go.GetComponent<BoxCollider>() is BoxCollider box) || !box.enabled) { EngineHost.Output.WriteLine(name + " can't be picked up"); return; }
         Input.mousePosition = go.transform.position;
         go.SendMessage("OnMouseDown");
         Input.mousePosition = target.transform.position;
@@ -97,7 +104,7 @@ public static class Host
 
     static void Show(string name)
     {
-        if (name == null) foreach (GameObject go in EngineHost.Roots) Show(go, 0);
+        if (name == null) foreach (GameObject go in EngineHost.Roots.Where(g => !g.name.StartsWith("["))) Show(go, 0);
         else if (Find(name) is GameObject found) Show(found, 0);
         else EngineHost.Output.WriteLine("no " + name);
     }
@@ -119,6 +126,7 @@ public static class Host
             else if (c is AudioSource { isPlaying: true } || c is ParticleSystem { isPlaying: true }) parts.Add(c.GetType().Name + " playing");
             else if (off != "") parts.Add(c.GetType().Name + off);
         }
+        if (go.transform.localPosition != Vector3.zero) parts.Add("at " + go.transform.localPosition);
         if (go.transform.localScale != Vector3.one) parts.Add("scale " + go.transform.localScale);
         EngineHost.Output.WriteLine(string.Join(" ", parts));
         for (int i = 0; i < go.transform.childCount; i++) Show(go.transform.GetChild(i).gameObject, depth + 1);

@@ -8,6 +8,13 @@ using DG.Tweening;
 public class Characters : MonoBehaviour
 {
     bool _leaving;
+    Customer_timer_decrease _bar;
+
+    void Start()
+    {
+        // Kept now, while the grid is still a child: Object_destroyer moves the grid away before sending.
+        _bar = GetComponentInChildren<Customer_timer_decrease>();
+    }
 
     /// <summary>
     /// Runs once: a customer already on the way out is not sent again.
@@ -21,10 +28,9 @@ public class Characters : MonoBehaviour
         _leaving = true;
 
         // The patience bar stops, so it can neither close the grid again nor empty after the customer is served.
-        Customer_timer_decrease bar = GetComponentInChildren<Customer_timer_decrease>();
-        if (bar != null)
+        if (_bar != null)
         {
-            bar.transform.DOKill();
+            _bar.transform.DOKill();
         }
 
         GameManager.Instance._character_no_added.Remove(GetComponent<Customer_Get_No>()._customer_no_in_script);

@@ -234,6 +234,8 @@ namespace UnityEngine
         static bool Overlap(BoxCollider a, BoxCollider b)
         {
             Vector3 sa = a.transform.lossyScale, sb = b.transform.lossyScale;
+            // A box collapsed to no width or height touches nothing.
+            if (a.size.x * sa.x == 0 || a.size.y * sa.y == 0 || b.size.x * sb.x == 0 || b.size.y * sb.y == 0) return false;
             Vector3 ca = a.transform.position + Vector3.Scale(a.center, sa), cb = b.transform.position + Vector3.Scale(b.center, sb);
             return Math.Abs(ca.x - cb.x) * 2 < Math.Abs(a.size.x * sa.x) + Math.Abs(b.size.x * sb.x)
                 && Math.Abs(ca.y - cb.y) * 2 < Math.Abs(a.size.y * sa.y) + Math.Abs(b.size.y * sb.y);
