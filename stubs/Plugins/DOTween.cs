@@ -33,7 +33,7 @@ namespace DG.Tweening
 
         public static Tweener DOMove(this Transform t, Vector3 end, float duration)
         {
-            return Add(t, duration, () => { Vector3 a = t.position; return p => t.position = Lerp(a, end, p); });
+            return Add(t, duration, () => { Vector3 a = t.position; return p => t.position = Vector3.Lerp(a, end, p); });
         }
 
         public static Tweener DOJump(this Transform t, Vector3 end, float power, int numJumps, float duration, bool snapping = false)
@@ -58,7 +58,7 @@ namespace DG.Tweening
 
         public static Tweener DOScale(this Transform t, float end, float duration)
         {
-            return Add(t, duration, () => { Vector3 a = t.localScale; return p => t.localScale = Lerp(a, new Vector3(end, end, end), p); });
+            return Add(t, duration, () => { Vector3 a = t.localScale; return p => t.localScale = Vector3.Lerp(a, new Vector3(end, end, end), p); });
         }
 
         public static Tweener DOScaleX(this Transform t, float end, float duration)
@@ -66,7 +66,7 @@ namespace DG.Tweening
             return Add(t, duration, () =>
             {
                 float a = t.localScale.x;
-                return p => { Vector3 s = t.localScale; s.x = Lerp(a, end, p); t.localScale = s; };
+                return p => { Vector3 s = t.localScale; s.x = Mathf.Lerp(a, end, p); t.localScale = s; };
             });
         }
 
@@ -75,7 +75,7 @@ namespace DG.Tweening
             return Add(t, duration, () =>
             {
                 float a = t.localScale.y;
-                return p => { Vector3 s = t.localScale; s.y = Lerp(a, end, p); t.localScale = s; };
+                return p => { Vector3 s = t.localScale; s.y = Mathf.Lerp(a, end, p); t.localScale = s; };
             });
         }
 
@@ -109,7 +109,7 @@ namespace DG.Tweening
                 Vector3 a = local ? t.localPosition : t.position;
                 return p =>
                 {
-                    Vector3 v = Lerp(a, end, p);
+                    Vector3 v = Vector3.Lerp(a, end, p);
                     if (p < 1) v.y += power * (float)System.Math.Abs(System.Math.Sin(System.Math.PI * numJumps * p));
                     if (local) t.localPosition = v; else t.position = v;
                 };
@@ -121,7 +121,7 @@ namespace DG.Tweening
             return Add(t, duration, () =>
             {
                 Vector3 a = local ? t.localEulerAngles : t.eulerAngles;
-                Vector3 d = new Vector3(Turn(a.x, end.x), Turn(a.y, end.y), Turn(a.z, end.z));
+                Vector3 d = new Vector3(Mathf.DeltaAngle(a.x, end.x), Mathf.DeltaAngle(a.y, end.y), Mathf.DeltaAngle(a.z, end.z));
                 return p =>
                 {
                     Vector3 v = p >= 1 ? end : a + d * p;
@@ -164,18 +164,6 @@ namespace DG.Tweening
             if (error != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
         }
 
-        static float Lerp(float a, float b, float p) { return p >= 1 ? b : a + (b - a) * p; }
-
-        static Vector3 Lerp(Vector3 a, Vector3 b, float p) { return p >= 1 ? b : a + (b - a) * p; }
-
-        // Shortest signed turn from one angle to another, in degrees.
-        static float Turn(float from, float to)
-        {
-            float d = (to - from) % 360f;
-            if (d > 180f) d -= 360f;
-            if (d < -180f) d += 360f;
-            return d;
-        }
     }
 
     // The hidden "[DOTween]" object's component that runs the tweens each frame.

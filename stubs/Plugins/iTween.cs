@@ -111,7 +111,7 @@ public class iTween : MonoBehaviour
             else
             {
                 Vector3 e = Axes(from);
-                to = from + new Vector3(Turn(from.x, e.x), Turn(from.y, e.y), Turn(from.z, e.z));
+                to = from + new Vector3(Mathf.DeltaAngle(from.x, e.x), Mathf.DeltaAngle(from.y, e.y), Mathf.DeltaAngle(from.z, e.z));
             }
         }
         else
@@ -127,16 +127,16 @@ public class iTween : MonoBehaviour
         Transform t = transform;
         if (type == "move")
         {
-            Vector3 v = points != null ? Along(p) : Lerp(from, to, p);
+            Vector3 v = points != null ? Along(p) : Vector3.Lerp(from, to, p);
             if (local) t.localPosition = v; else t.position = v;
         }
         else if (type == "scale")
         {
-            t.localScale = Lerp(from, to, p);
+            t.localScale = Vector3.Lerp(from, to, p);
         }
         else if (type == "rotate")
         {
-            Vector3 v = Lerp(from, to, p);
+            Vector3 v = Vector3.Lerp(from, to, p);
             if (local) t.localEulerAngles = v; else t.eulerAngles = v;
         }
         else
@@ -155,9 +155,9 @@ public class iTween : MonoBehaviour
 
     float Distance()
     {
-        if (points == null) return Len(to - from);
+        if (points == null) return (to - from).magnitude;
         float d = 0;
-        for (int i = 1; i < points.Length; i++) d += Len(points[i] - points[i - 1]);
+        for (int i = 1; i < points.Length; i++) d += (points[i] - points[i - 1]).magnitude;
         return d;
     }
 
@@ -167,8 +167,8 @@ public class iTween : MonoBehaviour
         float left = p * Distance();
         for (int i = 1; i < points.Length && p < 1; i++)
         {
-            float seg = Len(points[i] - points[i - 1]);
-            if (left <= seg && seg > 0) return Lerp(points[i - 1], points[i], left / seg);
+            float seg = (points[i] - points[i - 1]).magnitude;
+            if (left <= seg && seg > 0) return Vector3.Lerp(points[i - 1], points[i], left / seg);
             left -= seg;
         }
         return points[points.Length - 1];
@@ -192,15 +192,4 @@ public class iTween : MonoBehaviour
 
     static float F(object o) { return System.Convert.ToSingle(o); }
 
-    static float Len(Vector3 v) { return (float)System.Math.Sqrt(v.x * v.x + v.y * v.y + v.z * v.z); }
-
-    static Vector3 Lerp(Vector3 a, Vector3 b, float p) { return p >= 1 ? b : a + (b - a) * p; }
-
-    static float Turn(float from, float to)
-    {
-        float d = (to - from) % 360f;
-        if (d > 180f) d -= 360f;
-        if (d < -180f) d += 360f;
-        return d;
-    }
 }
