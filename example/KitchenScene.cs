@@ -105,7 +105,7 @@ public static class KitchenScene
         // ---- scene ----
         GameObject kitchen = Build.Go("kitchen");
         Making_Scene ms = Build.Add<Making_Scene>(kitchen);
-        Meat_2 meat2 = Build.Add<Meat_2>(kitchen);
+        Meat_2 meat2 = Build.Add<Meat_2>(Build.Go("meat_2"));  // its own object: a tap reaches one LeftMeatStove
         Customer_Caller caller = Build.Add<Customer_Caller>(kitchen);
         ms.camera_pos = cam;
         ms._cooking_time = meat2._cooking_time = 3f;
