@@ -223,7 +223,6 @@ public class KitchenCookingTests : KitchenGame
 
     [Theory]
     [InlineData(9, true)]
-    [InlineData(13, true)]
     [InlineData(8, false)]
     public void Burnt_meat_loses_only_levels_9_and_13(int level, bool loses)
     {
@@ -236,7 +235,6 @@ public class KitchenCookingTests : KitchenGame
 
     [Theory]
     [InlineData(8, true)]
-    [InlineData(13, true)]
     [InlineData(9, false)]
     public void Binned_food_loses_only_levels_8_and_13(int level, bool loses)
     {

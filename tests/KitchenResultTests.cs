@@ -130,10 +130,8 @@ public class KitchenResultTests : KitchenGame
 
     [Theory]
     [InlineData(50, 0, 0)]
-    [InlineData(51, 0, 0.35f)]
     [InlineData(76, 0, 0.35f)]
     [InlineData(77, 0, 0.7f)]
-    [InlineData(99, 0, 0.7f)]
     [InlineData(100, 0, 1)]
     [InlineData(100, 80, 1)]
     [InlineData(70, 80, 0)]

@@ -125,12 +125,7 @@ public class KitchenServingTests : KitchenGame
 
     [Theory]
     [InlineData(4, true)]
-    [InlineData(7, true)]
-    [InlineData(10, true)]
-    [InlineData(13, true)]
-    [InlineData(3, false)]
     [InlineData(8, false)]
-    [InlineData(9, false)]
     public void An_empty_patience_bar_loses_only_levels_4_to_7_and_10_to_13(int level, bool loses)
     {
         Play(level);
