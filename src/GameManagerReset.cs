@@ -46,7 +46,8 @@ public class GameManagerReset : MonoBehaviour
         GameManager.Instance.served_food = 0;
         GameManager.Instance.earned_gems_per_level = 0;
         GameManager.Instance.time_up = false;
-        // A new level starts with no seat and no character taken.
+        // A new level starts not lost, with no seat and no character taken.
+        GameManager.Instance.loose_level = false;
         GameManager.Instance._character_no_added.Clear();
         GameManager.Instance._charatcer_pos_added.Clear();
     

@@ -105,6 +105,22 @@ public class KitchenResultTests : KitchenGame
         Assert.True(Get<Button>("level_2").enabled);
     }
 
+    [Fact]
+    public void A_lost_level_is_not_carried_into_the_retry()
+    {
+        Do("seed 5");
+        Play(4);
+        Do("wait 75");
+        Assert.True(Lost);
+        Assert.True(GM.loose_level);  // the second emptied bar, behind the result
+        Do("click retry_btn", "wait 0.1");
+        Cook();
+        Serve(NextOrder());
+        Serve(NextOrder());
+        Do("wait 2.5");
+        Assert.NotNull(Find("win_popup"));
+    }
+
     [Theory]
     [InlineData("home_btn", "0MainMenu")]
     [InlineData("map_btn", "2LevelSelection")]
