@@ -48,7 +48,9 @@ public class UpgradesTests : Game
         Assert.Null(Find("buy_popup"));
         Assert.True(Get<tk2dButton>("item_2").enabled);
         Assert.Equal(500, Coins);
-        Buy("item_1");
+        Do("click item_1", "wait 1");
+        Assert.Equal(Vector3.one, Find("buy_popup").transform.localScale);  // the second opening is seen again
+        Do("click buy_btn", "wait 0.6");
         Assert.Null(Find("buy_popup"));
         Assert.Equal(350, Coins);
         Assert.Equal("350", Get<tk2dTextMesh>("coins_label").text);

@@ -1,5 +1,6 @@
 // Stand-in for Unity's built-in components (renderers, colliders, audio, particles, animator, camera) and the
-// UnityEngine.UI components: they only keep their state, nothing is drawn or played.
+// UnityEngine.UI components: they only keep their state, nothing is drawn or played (the animator's Rebind puts back
+// the scale it was first bound with).
 using System.Linq;
 
 namespace UnityEngine
@@ -52,7 +53,14 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         public string state;
-        public void Rebind() => state = null;
+        Vector3? bound;
+        /// <summary>Clears the state and puts the local scale back to what it was at the first Rebind.</summary>
+        public void Rebind()
+        {
+            state = null;
+            bound ??= transform.localScale;
+            transform.localScale = bound.Value;
+        }
         public void Play(string stateName) => state = stateName;
     }
 
