@@ -146,11 +146,13 @@ public class Glass_Juice : MonoBehaviour
     void JugButOn()
     {
         print("counter + " + counter);
-        // Keeps refilling while fewer fills have started than open glasses; counter rises once per
-        // fill.
-        if (counter <= Preferences.GetGlassOpenValue())
+        // Keeps refilling while an open glass is still empty, never filled yet or served meanwhile.
+        for (int a = 0; a <= Preferences.GetGlassOpenValue(); a++)
         {
-            is_galss_empty = true;
+            if (!Galsses[a].GetComponent<Juice_Filled_Checker>().is_filed)
+            {
+                is_galss_empty = true;
+            }
         }
         
         print("glasses" + counter);

@@ -165,9 +165,9 @@ public class Level_Done_Popup : MonoBehaviour
 
                         // The first bound uses integer division and the /1.3 bound uses floating
                         // division. With a requirement of 100, 1 star is 50–76, 2 stars is 77–99
-                        // and 3 stars is 100 or more. Each branch runs only if it raises the
-                        // stored rating.
-                        if (new_coins >= GameManager.Instance.total_coins_required_per_level / 2 && new_coins < GameManager.Instance.total_coins_required_per_level / 1.3 && Preferences.GetLevelRating(GameManager.Instance.level_no) < 1)
+                        // and 3 stars is 100 or more. A replay that beats the stored best in
+                        // the same star band shows the win popup again with the same stars.
+                        if (new_coins >= GameManager.Instance.total_coins_required_per_level / 2 && new_coins < GameManager.Instance.total_coins_required_per_level / 1.3)
                         {
                             print("2 if 1");
                             WinAppericiate();
@@ -178,7 +178,7 @@ public class Level_Done_Popup : MonoBehaviour
                             win_popups[1].transform.GetChild(4).GetChild(1).GetComponent<Image>().fillAmount = 0.35f;
 
                         }
-                        else if (new_coins >= GameManager.Instance.total_coins_required_per_level / 1.3 && new_coins < GameManager.Instance.total_coins_required_per_level && Preferences.GetLevelRating(GameManager.Instance.level_no) < 2)
+                        else if (new_coins >= GameManager.Instance.total_coins_required_per_level / 1.3 && new_coins < GameManager.Instance.total_coins_required_per_level)
                         {
                             print("2 if 2");
                             WinAppericiate();
@@ -195,7 +195,7 @@ public class Level_Done_Popup : MonoBehaviour
                             }
 
                         }
-                        else if (new_coins >= GameManager.Instance.total_coins_required_per_level && Preferences.GetLevelRating(GameManager.Instance.level_no) < 3)
+                        else if (new_coins >= GameManager.Instance.total_coins_required_per_level)
                         {
                             print("2 if 3");
                             WinAppericiate();

@@ -38,7 +38,7 @@ public class dust_bin_trigger : MonoBehaviour
 
             // Dust bin rotate with food.............
 
-            gameObject.transform.GetChild(0).gameObject.transform.DOLocalRotate(new Vector3(180, gameObject.transform.GetChild(0).localRotation.y, gameObject.transform.GetChild(0).localRotation.z), 0.5f);
+            gameObject.transform.GetChild(0).gameObject.transform.DOLocalRotate(new Vector3(180, gameObject.transform.GetChild(0).localEulerAngles.y, gameObject.transform.GetChild(0).localEulerAngles.z), 0.5f);
         }
       
     }
@@ -58,11 +58,11 @@ public class dust_bin_trigger : MonoBehaviour
 
     /// <summary>
     /// Does nothing unless something is inside the trigger, so _other_obj is non-null when the
-    /// coroutine starts.
+    /// coroutine starts; a thrown object is destroyed without an exit, so it is checked too.
     /// </summary>
     public void DustBinFunction()
     {
-        if (dust_bin_order)
+        if (dust_bin_order && _other_obj != null)
         {
             StartCoroutine(TriggerDustBin());
         }
@@ -74,6 +74,8 @@ public class dust_bin_trigger : MonoBehaviour
     /// </summary>
     IEnumerator TriggerDustBin()
     {
+        // Another object may enter or leave the bin during the wait, so the thrown one is kept here.
+        GameObject thrown = _other_obj;
         if (_other_obj.tag == "cooked")
         {
             // The drag script goes first, and the collider is turned off next, so the player
@@ -104,7 +106,7 @@ public class dust_bin_trigger : MonoBehaviour
             // LevelFailed only has an effect on levels 8 and 13. On other levels, throwing food
             // away just frees the stove.
             LevelFailed();
-            Destroy(_other_obj);
+            Destroy(thrown);
 
 
 
@@ -127,7 +129,7 @@ public class dust_bin_trigger : MonoBehaviour
             yield return new WaitForSeconds(0.5f);
 
             LevelFailed();
-            Destroy(_other_obj);
+            Destroy(thrown);
         }
         else if(_other_obj.tag == "rcooked")
         {
@@ -153,7 +155,7 @@ public class dust_bin_trigger : MonoBehaviour
             yield return new WaitForSeconds(0.5f);
 
             LevelFailed();
-            Destroy(_other_obj);
+            Destroy(thrown);
         }
         else if(_other_obj.tag == "rburned")
         {
@@ -171,7 +173,7 @@ public class dust_bin_trigger : MonoBehaviour
             yield return new WaitForSeconds(0.5f);
 
             LevelFailed();
-            Destroy(_other_obj);
+            Destroy(thrown);
         }
         else if (_other_obj.name.Contains("plate_area_"))
         {
@@ -185,7 +187,7 @@ public class dust_bin_trigger : MonoBehaviour
 
         // Dust bin rotate back.............
 
-        gameObject.transform.GetChild(0).gameObject.transform.DOLocalRotate(new Vector3(0, gameObject.transform.GetChild(0).localRotation.y, gameObject.transform.GetChild(0).localRotation.z), 0.5f);
+        gameObject.transform.GetChild(0).gameObject.transform.DOLocalRotate(new Vector3(0, gameObject.transform.GetChild(0).localEulerAngles.y, gameObject.transform.GetChild(0).localEulerAngles.z), 0.5f);
         
     }
 

@@ -16,8 +16,8 @@ public class plate_trigger : MonoBehaviour
     }
     void OnTriggerEnter (Collider other)
     {
-        // Set for every collider, even when the tag does not match.
-        _destroyed_obj = true;
+        // Cleared on enter and set only when a plate1 plate loses its food.
+        _destroyed_obj = false;
         if (other.gameObject.tag == "plate1")
         {
             _destroyed_obj = true;
@@ -33,7 +33,6 @@ public class plate_trigger : MonoBehaviour
         if (other.gameObject.tag == "plate1")
         {
             _destroyed_obj = true;
-            Destroy (other.gameObject.transform.GetChild(0).gameObject.transform.GetChild(3).gameObject);
         }
     }
     void DestroPlate()

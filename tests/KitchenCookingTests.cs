@@ -175,6 +175,20 @@ public class KitchenCookingTests : KitchenGame
     }
 
     [Fact]
+    public void A_glass_served_while_the_others_still_fill_leaves_none_empty()
+    {
+        Preferences.SetGlassOpenValue(2);
+        ToKitchen(1);
+        Get<Glass_Juice>("jug").fillig_time = 5;
+        GM._min_items_list = 2;
+        GM._max_items_list = 3;
+        string grid = NextOrder();
+        Assert.NotEqual(1, Find("juice_2").transform.localScale.y);
+        Do("drag glass_1 " + grid, "wait 20");
+        Assert.All(new[] { "juice_1", "juice_2", "juice_3" }, n => Assert.Equal(1, Find(n).transform.localScale.y));
+    }
+
+    [Fact]
     public void Dust_bin_throws_food_away_and_frees_its_stove()
     {
         Play(1);

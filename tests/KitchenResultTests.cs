@@ -151,9 +151,11 @@ public class KitchenResultTests : KitchenGame
     [InlineData(100, 0, 1)]
     [InlineData(100, 80, 1)]
     [InlineData(70, 80, 0)]
+    [InlineData(90, 80, 0.7f)]
     public void Stars_follow_the_coins_and_only_the_gain_over_the_best_is_credited(int coins, int best, float stars)
     {
         Preferences.SetLevelCoins(1, best);
+        Preferences.SetLevelRating(1, best / 40);  // the stars the best earned: 80 of 100 is two
         ToKitchen(1);
         Result(coins);
         bool win = stars > 0;

@@ -102,8 +102,9 @@ public class KitchenServingTests : KitchenGame
         Play(1);
         Cook();
         Find("plate_area_1").tag = "plate1";
-        Do("drag plate_area_1 plate_wash");
+        Do("drag plate_area_1 plate_wash", "wait 0.1");
         Assert.Null(Find("plate_area_1/stove_meat"));
+        Assert.DoesNotContain("Exception", log.ToString());
     }
 
     [Fact]
