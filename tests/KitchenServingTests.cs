@@ -104,7 +104,7 @@ public class KitchenServingTests : KitchenGame
         Find("plate_area_1").tag = "plate1";
         Do("drag plate_area_1 plate_wash", "wait 0.1");
         Assert.Null(Find("plate_area_1/stove_meat"));
-        Assert.DoesNotContain("Exception", log.ToString());
+        Assert.Equal(0, EngineHost.Errors);
     }
 
     [Fact]
