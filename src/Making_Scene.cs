@@ -257,11 +257,11 @@ public class Making_Scene : MonoBehaviour
             {
                 // Every earlier index was found reserved, so IndexOf returns i here.
                 GameManager.Instance.left_meat_counter = System.Array.IndexOf(stove_reserved, false);
-                int bb = GameManager.Instance.left_meat_counter + 1;
+                int stove_number = GameManager.Instance.left_meat_counter + 1;
 
                 // Picks LeftMeat1, LeftMeat2 or LeftMeat3 by name, so only stove indices 0 to 2
                 // have a coroutine.
-                StartCoroutine("LeftMeat" + bb);
+                StartCoroutine("LeftMeat" + stove_number);
                 // Reserved right away so a second order in the same frame picks another stove.
                 stove_reserved[GameManager.Instance.left_meat_counter] = true;
 

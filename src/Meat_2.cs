@@ -50,10 +50,10 @@ public class Meat_2 : MonoBehaviour
                 // IndexOf returns the first false slot, which equals i because earlier slots were
                 // already found reserved.
                 GameManager.Instance.right_meat_counter = System.Array.IndexOf(fryer_reserved, false);
-                int _left = GameManager.Instance.right_meat_counter + 1;
+                int fryer_number = GameManager.Instance.right_meat_counter + 1;
                 // The coroutine is picked by name, so counter 0 starts "RightMeat1" and counter 2
                 // starts "RightMeat3"; renaming those methods breaks this silently.
-                StartCoroutine("RightMeat" + _left);
+                StartCoroutine("RightMeat" + fryer_number);
                 // Reserved right away so a second tap during the jump cannot pick the same fryer.
                 fryer_reserved[GameManager.Instance.right_meat_counter] = true;
                 break;

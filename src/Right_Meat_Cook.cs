@@ -19,13 +19,13 @@ public class Right_Meat_Cook : MonoBehaviour
         // Runs once: the flag is cleared before the swap so later frames skip the work.
         if(change_sprite == true && gameObject.GetComponent<Green_Timer>().green_timer_image.fillAmount > .5f && change_sprite == true){
             change_sprite = false;
-            ChangeLeftMeatSprite();
+            ChangeRightMeatSprite();
         }
     }
     /// <summary>
     /// Switches to the cooked sprite once the green timer is more than half full.
     /// </summary>
-    void ChangeLeftMeatSprite()
+    void ChangeRightMeatSprite()
     {
         if(gameObject.GetComponent<Green_Timer>().green_timer_image.fillAmount > .5f){
             gameObject.GetComponent<SpriteRenderer>().sprite = FindObjectOfType<Meat_2>().Cooked_sprite;

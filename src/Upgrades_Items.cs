@@ -119,7 +119,7 @@ public class Upgrades_Items : MonoBehaviour
         }
 
         // The buy popup only raises this flag; the purchase runs here on the next frame, so a
-        // single confirm triggers exactly one UpgradeMeat1 call. The flag is cleared first so the
+        // single confirm triggers exactly one UpgradeItem call. The flag is cleared first so the
         // purchase cannot repeat on later frames.
         if (buy_now)
         {
@@ -128,16 +128,16 @@ public class Upgrades_Items : MonoBehaviour
             // never runs its body, so this line does not close the popup; BuyItem has already
             // scaled and hidden it.
             ClosePopupFunc();
-            UpgradeMeat1();
+            UpgradeItem();
         }
     }
 
     /// <summary>
-    /// Handles every item, not only meat 1: which_item_selected picks the branch, from 1 to 14.
+    /// Handles every item: which_item_selected picks the branch, from 1 to 14.
     /// Each branch reads its price from the text of the price object shown for the current level,
     /// checks it against the balance, then either advances the level or shows the sorry popup.
     /// </summary>
-    void UpgradeMeat1()
+    void UpgradeItem()
     {
     	if(which_item_selected==1)
     	{
@@ -147,7 +147,7 @@ public class Upgrades_Items : MonoBehaviour
 			coins_get = int.Parse(meat_1_coins[Preferences.GetMeat1BuyValue()].GetComponent<tk2dTextMesh>().text);
 	        if (coins_get <= Preferences.get_balance()) 
 			{
-				print("if UpgradeMeat1");
+				print("if UpgradeItem");
 				// Only meat 1, meat 2, juice, fries, salads, ketchup and raita add 0.3 to this
 				// stored float; stoves, fryers, plates, glasses and cake plates leave it
 				// unchanged.
@@ -183,7 +183,7 @@ public class Upgrades_Items : MonoBehaviour
 			} 
 			else
 			{ 
-				print ("else  UpgradeMeat1");
+				print ("else  UpgradeItem");
 				StartCoroutine (ClosePopupFunc ());
 				StartCoroutine(SorryPopUpOpen());
 			}
@@ -194,7 +194,7 @@ public class Upgrades_Items : MonoBehaviour
 			coins_get = int.Parse(meat_2_coins[Preferences.GetMeat2BuyValue()].GetComponent<tk2dTextMesh>().text);
 	        if (coins_get <= Preferences.get_balance()) 
 			{
-				print("if UpgradeMeat1");
+				print("if UpgradeItem");
 				Preferences.SetUpgradedNumberFloat(Preferences.GetUpgradedNumberFloat() + 0.3f);
 				meat_2_upgrades[Preferences.GetMeat2BuyValue()].SetActive(false);
 			    meat_2_coins[Preferences.GetMeat2BuyValue()].SetActive(false);
@@ -215,7 +215,7 @@ public class Upgrades_Items : MonoBehaviour
 			} 
 			else
 			{ 
-				print ("else  UpgradeMeat1");
+				print ("else  UpgradeItem");
 				StartCoroutine (ClosePopupFunc ());
 				StartCoroutine(SorryPopUpOpen());
 			}
@@ -226,7 +226,7 @@ public class Upgrades_Items : MonoBehaviour
 			coins_get = int.Parse(stoves_coins[Preferences.GetStoveBuyValue()].GetComponent<tk2dTextMesh>().text);
 	        if (coins_get <= Preferences.get_balance()) 
 			{
-				print("if UpgradeMeat1");
+				print("if UpgradeItem");
 			
 				stoves_upgrades[Preferences.GetStoveBuyValue()].SetActive(false);
 			    stoves_coins[Preferences.GetStoveBuyValue()].SetActive(false);
@@ -247,7 +247,7 @@ public class Upgrades_Items : MonoBehaviour
 			} 
 			else
 			{ 
-				print ("else  UpgradeMeat1");
+				print ("else  UpgradeItem");
 				StartCoroutine (ClosePopupFunc ());
 				StartCoroutine(SorryPopUpOpen());
 			}
@@ -258,7 +258,7 @@ public class Upgrades_Items : MonoBehaviour
 			coins_get = int.Parse(fryers_coins[Preferences.GetFryerBuyValue()].GetComponent<tk2dTextMesh>().text);
 	        if (coins_get <= Preferences.get_balance()) 
 			{
-				print("if UpgradeMeat1");
+				print("if UpgradeItem");
 			
 				fryers_upgrades[Preferences.GetFryerBuyValue()].SetActive(false);
 			    fryers_coins[Preferences.GetFryerBuyValue()].SetActive(false);
@@ -279,7 +279,7 @@ public class Upgrades_Items : MonoBehaviour
 			} 
 			else
 			{ 
-				print ("else  UpgradeMeat1");
+				print ("else  UpgradeItem");
 				StartCoroutine (ClosePopupFunc ());
 				StartCoroutine(SorryPopUpOpen());
 			}
@@ -290,7 +290,7 @@ public class Upgrades_Items : MonoBehaviour
 			coins_get = int.Parse(plates_meat_1_coins[Preferences.GetMeat1PlateBuyValue()].GetComponent<tk2dTextMesh>().text);
 	        if (coins_get <= Preferences.get_balance()) 
 			{
-				print("if UpgradeMeat1");
+				print("if UpgradeItem");
 			
 				plates_meat_1_upgrades[Preferences.GetMeat1PlateBuyValue()].SetActive(false);
 			    plates_meat_1_coins[Preferences.GetMeat1PlateBuyValue()].SetActive(false);
@@ -311,7 +311,7 @@ public class Upgrades_Items : MonoBehaviour
 			} 
 			else
 			{ 
-				print ("else  UpgradeMeat1");
+				print ("else  UpgradeItem");
 				StartCoroutine (ClosePopupFunc ());
 				StartCoroutine(SorryPopUpOpen());
 			}
@@ -322,7 +322,7 @@ public class Upgrades_Items : MonoBehaviour
 			coins_get = int.Parse(plates_meat_2_coins[Preferences.GetMeat2PlateBuyValue()].GetComponent<tk2dTextMesh>().text);
 	        if (coins_get <= Preferences.get_balance()) 
 			{
-				print("if UpgradeMeat1");
+				print("if UpgradeItem");
 				plates_meat_2_upgrades[Preferences.GetMeat2PlateBuyValue()].SetActive(false);
 			    plates_meat_2_coins[Preferences.GetMeat2PlateBuyValue()].SetActive(false);
 				Preferences.SetMeat2PlateBuyValue(Preferences.GetMeat2PlateBuyValue() + 1);
@@ -342,7 +342,7 @@ public class Upgrades_Items : MonoBehaviour
 			} 
 			else
 			{ 
-				print ("else  UpgradeMeat1");
+				print ("else  UpgradeItem");
 				StartCoroutine (ClosePopupFunc ());
 				StartCoroutine(SorryPopUpOpen());
 			}
@@ -374,7 +374,7 @@ public class Upgrades_Items : MonoBehaviour
 			} 
 			else
 			{ 
-				print ("else  UpgradeMeat1");
+				print ("else  UpgradeItem");
 				StartCoroutine (ClosePopupFunc ());
 				StartCoroutine(SorryPopUpOpen());
 			}
@@ -387,7 +387,7 @@ public class Upgrades_Items : MonoBehaviour
 			coins_get = int.Parse(galsses_coins[Preferences.GetGlassOpenValue()].GetComponent<tk2dTextMesh>().text);
 	        if (coins_get <= Preferences.get_balance()) 
 			{
-				print("if UpgradeMeat1");
+				print("if UpgradeItem");
 			
 				galsses_upgrades[Preferences.GetGlassOpenValue()].SetActive(false);
 			    galsses_coins[Preferences.GetGlassOpenValue()].SetActive(false);
@@ -408,7 +408,7 @@ public class Upgrades_Items : MonoBehaviour
 			} 
 			else
 			{ 
-				print ("else  UpgradeMeat1");
+				print ("else  UpgradeItem");
 				StartCoroutine (ClosePopupFunc ());
 				StartCoroutine(SorryPopUpOpen());
 			}
@@ -439,7 +439,7 @@ public class Upgrades_Items : MonoBehaviour
 			} 
 			else
 			{ 
-				print ("else  UpgradeMeat1");
+				print ("else  UpgradeItem");
 				StartCoroutine (ClosePopupFunc ());
 				StartCoroutine(SorryPopUpOpen());
 			}
@@ -451,7 +451,7 @@ public class Upgrades_Items : MonoBehaviour
 			coins_get = int.Parse(cake_plates_coins[Preferences.GetCakePlateOpenValue()].GetComponent<tk2dTextMesh>().text);
 	        if (coins_get <= Preferences.get_balance()) 
 			{
-				print("if UpgradeMeat1");
+				print("if UpgradeItem");
 			
 				cake_plates_upgrades[Preferences.GetCakePlateOpenValue()].SetActive(false);
 			    cake_plates_coins[Preferences.GetCakePlateOpenValue()].SetActive(false);
@@ -470,7 +470,7 @@ public class Upgrades_Items : MonoBehaviour
 			} 
 			else
 			{ 
-				print ("else  UpgradeMeat1");
+				print ("else  UpgradeItem");
 				StartCoroutine (ClosePopupFunc ());
 				StartCoroutine(SorryPopUpOpen());
 			}
@@ -499,7 +499,7 @@ public class Upgrades_Items : MonoBehaviour
 			} 
 			else
 			{ 
-				print ("else  UpgradeMeat1");
+				print ("else  UpgradeItem");
 				StartCoroutine (ClosePopupFunc ());
 				StartCoroutine(SorryPopUpOpen());
 			}
@@ -527,7 +527,7 @@ public class Upgrades_Items : MonoBehaviour
 			} 
 			else
 			{ 
-				print ("else  UpgradeMeat1");
+				print ("else  UpgradeItem");
 				StartCoroutine (ClosePopupFunc ());
 				StartCoroutine(SorryPopUpOpen());
 			}
@@ -556,7 +556,7 @@ public class Upgrades_Items : MonoBehaviour
 			} 
 			else
 			{ 
-				print ("else  UpgradeMeat1");
+				print ("else  UpgradeItem");
 				StartCoroutine (ClosePopupFunc ());
 				StartCoroutine(SorryPopUpOpen());
 			}
@@ -585,7 +585,7 @@ public class Upgrades_Items : MonoBehaviour
 			} 
 			else
 			{ 
-				print ("else  UpgradeMeat1");
+				print ("else  UpgradeItem");
 				StartCoroutine (ClosePopupFunc ());
 				StartCoroutine(SorryPopUpOpen());
 			}
