@@ -189,23 +189,17 @@ public class Buy_Coins_Gems : MonoBehaviour {
             print("buyed");
             
             
-            int a;
-            a = Preferences.get_balance() + 100;
-            Preferences.set_balance(a);
+            Preferences.set_balance(Preferences.get_balance() + 100);
         }
 
 
         if (n == 2)
         {
-            int a;
-            a = Preferences.get_balance() + 1000;
-            Preferences.set_balance(a);
+            Preferences.set_balance(Preferences.get_balance() + 1000);
         }
         if (n == 3)
         {
-            int a;
-            a = Preferences.get_balance() + 1500;
-            Preferences.set_balance(a);
+            Preferences.set_balance(Preferences.get_balance() + 1500);
         }
 
 
@@ -277,23 +271,17 @@ public class Buy_Coins_Gems : MonoBehaviour {
         if (n == 1)
         {
 
-            int a;
-            a = Preferences.get_gems() + 10;
-            Preferences.set_gems(a);
+            Preferences.set_gems(Preferences.get_gems() + 10);
         }
 
 
         if (n == 2)
         {
-            int a;
-            a = Preferences.get_gems() + 100;
-            Preferences.set_gems(a);
+            Preferences.set_gems(Preferences.get_gems() + 100);
         }
         if (n == 3)
         {
-            int a;
-            a = Preferences.get_gems() + 200;
-            Preferences.set_gems(a);
+            Preferences.set_gems(Preferences.get_gems() + 200);
         }
 
 

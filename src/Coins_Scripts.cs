@@ -40,13 +40,12 @@ public class Coins_Scripts : MonoBehaviour
         if(add_coins)
         {
             add_coins = false;
-            string temp = string.Format("{0}/{1}", GameManager.Instance.total_coins_earned_by_user, GameManager.Instance.total_coins_required_per_level);
             // The 1.0f factors force float division. For example, 30 of 120 gives 0.25, where
             // integer division would give 0.
             bar_value = GameManager.Instance.total_coins_earned_by_user * 1.0f / (GameManager.Instance.total_coins_required_per_level * 1.0f);
             print("coins bar value : " + bar_value);
             AddBarValue();
-            coins_text.text = temp;
+            coins_text.text = string.Format("{0}/{1}", GameManager.Instance.total_coins_earned_by_user, GameManager.Instance.total_coins_required_per_level);
         }
         
     }

@@ -48,11 +48,7 @@ public class Game_Timer : MonoBehaviour
                 int secound = (int)(game_time % 60);//Use the euclidean division for the seconds.
                 int minutes = (int)(game_time / 60) % 60;//Use the euclidean division for the minutes
 
-                //For the hours, the Euclidean division isn't necessary if you want to loop back after 24 hours.
-                int hours = (int)(game_time / 3600) % 24;
-
-                string temp = string.Format("{0:00}:{1:00}", minutes, secound);
-                timer_text.text = temp;
+                timer_text.text = string.Format("{0:00}:{1:00}", minutes, secound);
 
                 start_bar_time = true;
 

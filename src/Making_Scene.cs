@@ -149,7 +149,6 @@ public class Making_Scene : MonoBehaviour
             game_timer_text.SetActive(false);
         }
         else
-        if (GameManager.Instance.level_no == GameManager.Instance.level_no)
         {
             // Needs an active Game_Timer in the scene.
             FindObjectOfType<Game_Timer>().game_time = GameManager.Instance.level_timer;

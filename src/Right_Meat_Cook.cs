@@ -17,7 +17,7 @@ public class Right_Meat_Cook : MonoBehaviour
     {
         
         // Runs once: the flag is cleared before the swap so later frames skip the work.
-        if(change_sprite == true && gameObject.GetComponent<Green_Timer>().green_timer_image.fillAmount > .5f && change_sprite == true){
+        if(change_sprite && gameObject.GetComponent<Green_Timer>().green_timer_image.fillAmount > .5f){
             change_sprite = false;
             ChangeRightMeatSprite();
         }
