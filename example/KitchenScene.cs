@@ -67,7 +67,7 @@ public static class KitchenScene
         fryerMeat.GetComponent<Right_Meat_Cook>().color_obj = new Color(0.25f, 0.15f, 0.1f);
         EngineHost.Prefab(Build.Go("obj_to_be_destroyed"), "obj_to_be_destroyed");
 
-        // Order items, indexed as the level data draws them (see grid_items_list in the spec).
+        // Order items (Making_Scene.grid_items_list), indexed as the level data draws them.
         string[] dishes = { "gmeat1", "gmeat2", "juice", "fries", "gmeats1", "gmeats2", "gmeatk1", "gmeatsk1", "gmeatr2", "gmeatsr2", "cake" };
         var items = new GameObject[dishes.Length];
         for (int i = 0; i < dishes.Length; i++)

@@ -87,7 +87,7 @@ namespace DG.Tweening
                 Vector3 a = t.localScale;
                 return p =>
                 {
-                    float w = strength * (1 - p) * (float)System.Math.Sin(2 * System.Math.PI * vibrato * duration * p);
+                    float w = strength * (1 - p) * Mathf.Sin(2 * Mathf.PI * vibrato * duration * p);
                     t.localScale = p >= 1 ? a : a + new Vector3(w, w, w);
                 };
             });
@@ -110,7 +110,7 @@ namespace DG.Tweening
                 return p =>
                 {
                     Vector3 v = Vector3.Lerp(a, end, p);
-                    if (p < 1) v.y += power * (float)System.Math.Abs(System.Math.Sin(System.Math.PI * numJumps * p));
+                    if (p < 1) v.y += power * Mathf.Abs(Mathf.Sin(Mathf.PI * numJumps * p));
                     if (local) t.localPosition = v; else t.position = v;
                 };
             });

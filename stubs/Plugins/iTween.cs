@@ -142,7 +142,7 @@ public class iTween : MonoBehaviour
         else
         {
             // Wobbles around the original scale, fading out over the time.
-            float w = (1 - p) * (float)System.Math.Sin(p * time * 50f);
+            float w = (1 - p) * Mathf.Sin(p * time * 50f);
             t.localScale = p >= 1 ? from : from + to * w;
         }
     }
